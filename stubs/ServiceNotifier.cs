@@ -98,10 +98,11 @@ namespace Comm
 					Updated("Cache cleared");
 				}
 
-				if(m_Read == true || File.GetLastWriteTime(FileName) != LastWrite)
+				DateTime Written = File.GetLastWriteTime(FileName);
+				if(m_Read == true || Written != LastWrite)
 				{
 					m_Read		= false;
-					LastWrite	= File.GetLastWriteTime(FileName);
+					LastWrite	= Written;
 					Read(FileName);
 				}
 
