@@ -454,8 +454,8 @@ namespace DorneTro
 					}
 						// Compare strings
 					case SortType.SortByName:
-						// An ordinal-independent compare for the current culture; the sign is
-						// passed through unchanged, and only exactly 1 or -1 is flipped below.
+						// An ordinal-independent compare for the current culture; only the sign
+						// of the result counts, and it is flipped below.
 						Result = (APInfo1 as AccessPoint).Name.CompareTo((APInfo2 as AccessPoint).Name);
 						break;
 						// Compare numeric quality
@@ -464,14 +464,10 @@ namespace DorneTro
 						break;
 				}
 
-				// Only the values -1 and 1 are swapped. For example, a name compare that returns 5
-				// would not be flipped, and 0 stays 0.
+				// The sign is swapped, whatever the magnitude, and 0 stays 0.
 				if(m_SortDown == false)
 				{
-					if(Result == 1)
-							Result = -1;
-					else if(Result == -1)
-							Result = 1;
+					Result = -Result;
 				}
 					
 				return Result;
