@@ -150,7 +150,7 @@ namespace DorneTro
 				// Access points not seen in the current scan are skipped, and so are weak ones
 				// when only strong ones are wanted.
 				if(	m_ShowOnlyStrong == false ||
-					(m_ShowOnlyStrong == true && (AP as AccessPoint).IsStrong() == true))
+					(m_ShowOnlyStrong == true && AP.IsStrong() == true))
 				{
 					Update(AP);
 				}
@@ -348,11 +348,11 @@ namespace DorneTro
 				int RssiCompResult = 0;
 
 				//--- Check Rssi
-				if(((APInfo1 as AccessPoint).Rssi < (APInfo2 as AccessPoint).Rssi))
+				if(APInfo1.Rssi < APInfo2.Rssi)
 				{
 					RssiCompResult = -1;
 				}
-				else if ((APInfo1 as AccessPoint).Rssi > (APInfo2 as AccessPoint).Rssi)
+				else if (APInfo1.Rssi > APInfo2.Rssi)
 				{
 					RssiCompResult = 1;
 				}
@@ -397,7 +397,7 @@ namespace DorneTro
 							//--- Both not hotspots and not verified and not locked, sort by Rssi
 						else if((APInfo1.Verified == false) && (APInfo2.Verified == false) && 
 							(APInfo1.IsCP == false) && (APInfo2.IsCP == false) &&
-							((APInfo1 as AccessPoint).Locked == false) && ((APInfo2 as AccessPoint).Locked == false))
+							(APInfo1.Locked == false) && (APInfo2.Locked == false))
 						{
 							// Rssi
 							Result = RssiCompResult;
@@ -412,7 +412,7 @@ namespace DorneTro
 							//--- APInfo1 hotspot, APInfo2 unlocked - hotspot on top
 						else if((APInfo1.IsCP == true) && (APInfo2.IsCP == false))
 						{
-							if((APInfo2 as AccessPoint).Locked == false)
+							if(APInfo2.Locked == false)
 							{
 								Result = -1; // APInfo1 before APInfo2
 							}
@@ -424,7 +424,7 @@ namespace DorneTro
 							//--- APInfo2 hotspot, APInfo1 unlocked - hotspot on top
 						else if((APInfo1.IsCP == false) && (APInfo2.IsCP == true))
 						{
-							if((APInfo1 as AccessPoint).Locked == false)
+							if(APInfo1.Locked == false)
 							{
 								Result = 1; // APInfo1 after APInfo2
 							}
@@ -435,18 +435,18 @@ namespace DorneTro
 						}
 							
 						//--- Both locked, sort by Rssi
-						else if((APInfo1 as AccessPoint).Locked == true && (APInfo2 as AccessPoint).Locked == true)
+						else if(APInfo1.Locked == true && APInfo2.Locked == true)
 						{
 							// Rssi
 							Result = RssiCompResult;
 						}
 							//--- APInfo1 locked, but APInfo2 isn't
-						else if((APInfo1 as AccessPoint).Locked == true && (APInfo2 as AccessPoint).Locked == false)
+						else if(APInfo1.Locked == true && APInfo2.Locked == false)
 						{
 							Result = -1; // APInfo1 before APInfo2
 						}
 							//---APInfo2 locked, but APInfo1 isn't
-						else if((APInfo1 as AccessPoint).Locked == false && (APInfo2 as AccessPoint).Locked == true)
+						else if(APInfo1.Locked == false && APInfo2.Locked == true)
 						{
 								Result = 1; // APInfo1 after APInfo2
 						}
@@ -456,7 +456,7 @@ namespace DorneTro
 					case SortType.SortByName:
 						// An ordinal-independent compare for the current culture; only the sign
 						// of the result counts, and it is flipped below.
-						Result = (APInfo1 as AccessPoint).Name.CompareTo((APInfo2 as AccessPoint).Name);
+						Result = APInfo1.Name.CompareTo(APInfo2.Name);
 						break;
 						// Compare numeric quality
 					case SortType.SortByQuality:

@@ -149,7 +149,7 @@ namespace DorneTro
 				// Age wins over Hidden, so an aged hidden entry is shown gray.
 				Item.BackColor	= Color.Gray;
 			}
-			else if((AP as AccessPoint).Hidden == true)
+			else if(AP.Hidden == true)
 			{
 				Item.BackColor	= Color.BlanchedAlmond;
 			}
@@ -253,7 +253,7 @@ namespace DorneTro
 			{
 				if(_APInfo.Verified == true)
 				{
-					if((_APInfo as AccessPoint).Locked == true)
+					if(_APInfo.Locked == true)
 					{
 						Image = WiFiImages.LockedInternetImage;
 					}
@@ -264,7 +264,7 @@ namespace DorneTro
 				}
 				else
 				{
-					if((_APInfo as AccessPoint).Locked == true)
+					if(_APInfo.Locked == true)
 					{
 						// For a locked access point, having a password picks the "no internet"
 						// favourite icon, and not having one picks the plain locked icon.

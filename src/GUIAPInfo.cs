@@ -44,10 +44,8 @@ namespace DorneTro
 		public new void Update(APInfo _APInfo)
 		{
 			base.Update(_APInfo);
-			// Needs the concrete object to be an AccessPoint; the quality text is worked out again
-			// on every update.
-			m_Quality			= StrengthToString(
-											(_APInfo as AccessPoint).StrengthType);
+			// The quality text is worked out again on every update.
+			m_Quality			= StrengthToString(_APInfo.StrengthType);
 		}
 
 		/// <summary>
