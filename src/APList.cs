@@ -233,8 +233,7 @@ namespace DorneTro
 		/// <returns></returns>
 		public int GetAPPos(string _Name)
 		{
-			int Pos = m_APList.FindPosBySsid(_Name);
-			return Pos;
+			return m_APList.FindPosBySsid(_Name);
 		}
 
 		/// <summary>

@@ -100,7 +100,7 @@ namespace DorneTro
 		public object CreateNew()
 		{
 			// Called by the pool when it has no free item to hand out.
-			return (object)(new ListViewItem());
+			return (new ListViewItem());
 		}
 
 		/// <summary>
